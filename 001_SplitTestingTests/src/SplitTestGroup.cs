@@ -1,0 +1,12 @@
+namespace Toggling
+{
+    public class SplitTestGroup
+    {
+        public SplitTestGroup(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+}
