@@ -1,0 +1,6 @@
+namespace Monetization.Packs
+{
+    public interface IPack
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Monetization.Payments
+{
+	public enum OfferType
+	{
+		ShortPeriod,
+		LongPeriod,
+		ExtraLongPeriod,
+		Unlimited,
+		Sale
+	}
+}

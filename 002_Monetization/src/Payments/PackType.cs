@@ -1,0 +1,15 @@
+namespace Monetization.Payments
+{
+	public enum PackType
+	{
+		WebPack,
+		GoldPack,
+		MegaPack,
+		Mp3Pack,
+		SubtitlesPack,
+		SuperSpeedPack,
+		RemoveBrandingPack,
+		SuperSalePack,
+		Annual
+	}
+}

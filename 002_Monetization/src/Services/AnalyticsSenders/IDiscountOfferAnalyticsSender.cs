@@ -1,0 +1,6 @@
+namespace Monetization.Services.AnalyticsSenders
+{
+    public interface IDiscountOfferAnalyticsSender
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Monetization.Services.InApp
+{
+    public interface IInAppSuccessfulPaymentDetector
+    {
+    }
+}

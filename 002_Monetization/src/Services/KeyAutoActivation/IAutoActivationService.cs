@@ -1,0 +1,6 @@
+namespace Monetization.Services.KeyAutoActivation
+{
+    public interface IAutoActivationService
+    {
+    }
+}

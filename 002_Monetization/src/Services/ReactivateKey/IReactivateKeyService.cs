@@ -1,0 +1,6 @@
+namespace Monetization.Services.ReactivateKey
+{
+    public interface IReactivateKeyService
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Monetization.Services.TextProviders.PackFeatures
+{
+    public interface IPackFeaturesTextProvider
+    {
+        string[] Features { get; }
+    }
+}

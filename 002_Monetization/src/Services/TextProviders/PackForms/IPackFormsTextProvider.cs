@@ -1,0 +1,7 @@
+namespace Monetization.Services.TextProviders.PackForms
+{
+    public interface IPackFormsTextProvider
+    {
+        string Title { get; }
+    }
+}

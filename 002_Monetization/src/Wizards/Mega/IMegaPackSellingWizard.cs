@@ -1,0 +1,7 @@
+namespace Monetization.Wizards.Mega
+{
+    public interface IMegaPackSellingWizard
+    {
+        void Start();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Monetization.Wizards.Mega
+{
+    public enum MegaPackEverywhereSellingState
+    {
+        Initial,
+        ShowingOffers
+    }
+}
