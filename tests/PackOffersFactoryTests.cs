@@ -41,6 +41,8 @@ namespace UnitTests
             Assert.Equal(new[] { Products.DvdBurning, Products.BlurayBurning, Products.Intro }, extras.Select(i => i.Product));
             Assert.Equal(new[] { 1m, 2m, 3m }, extras.Select(i => i.Price));
             Assert.All(extras, item => Assert.Equal(OfferType.Unlimited, item.OfferType));
+            var megaPackOffers = factory.GetMegaPackOffers(new TestPricesProvider());
+            Assert.Equal(new[] { OfferType.ShortPeriod, OfferType.LongPeriod, OfferType.Unlimited }, megaPackOffers.Select(o => o.OfferType));
         }
 
         [Theory]

@@ -4,7 +4,6 @@ namespace Monetization.Payments
 	{
 		ShortPeriod,
 		LongPeriod,
-		ExtraLongPeriod,
 		Unlimited,
 		Sale
 	}

@@ -50,8 +50,8 @@ namespace Monetization.Payments
 		public IEnumerable<IOffer> GetMegaPackOffers(ISubscriptionPricesProvider subscriptionPricesProvider)
 		{
 			var cp = (ICrossedOutSubscriptionPricesProvider)subscriptionPricesProvider;
-			var so1 = new SubscriptionOffer(subscriptionPricesProvider.GetInitialShortPeriodPrice(), Products.MegaPack_1Month_old, PackType.MegaPack, OfferType.LongPeriod, _currency, null, cp.GetCrossedOutShortPeriodPrice(), subscriptionPricesProvider.GetShortPeriodPrice());
-			var so3 = new SubscriptionOffer(subscriptionPricesProvider.GetInitialLongPeriodPrice(), Products.MegaPack_3Month, PackType.MegaPack, OfferType.ExtraLongPeriod, _currency, null, cp.GetCrossedOutLongPeriodPrice(), subscriptionPricesProvider.GetLongPeriodPrice());
+			var so1 = new SubscriptionOffer(subscriptionPricesProvider.GetInitialShortPeriodPrice(), Products.MegaPack_1Month_old, PackType.MegaPack, OfferType.ShortPeriod, _currency, null, cp.GetCrossedOutShortPeriodPrice(), subscriptionPricesProvider.GetShortPeriodPrice());
+			var so3 = new SubscriptionOffer(subscriptionPricesProvider.GetInitialLongPeriodPrice(), Products.MegaPack_3Month, PackType.MegaPack, OfferType.LongPeriod, _currency, null, cp.GetCrossedOutLongPeriodPrice(), subscriptionPricesProvider.GetLongPeriodPrice());
 			var additionalItems = GetAdditionalItems(subscriptionPricesProvider);
 			var o = new Offer(subscriptionPricesProvider.GetUnlimitedPeriodPrice(), Products.MegaPack_Unlimited_old, PackType.MegaPack, OfferType.Unlimited, _currency, null, cp.GetCrossedOutUnlimitedPeriodPrice(), additionalItems);
 			return new IOffer[] { so1, so3, o };
